@@ -1,0 +1,17 @@
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace SongLyrics
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ErrorPage : ContentPage
+    {
+        public ErrorPage()
+        {
+            InitializeComponent();
+
+            Imgf.Source = Device.RuntimePlatform == "Android" ? "logopiano" : "logopiano";
+        }        
+    }
+}
