@@ -1,4 +1,4 @@
-// Does the phone's part: starts SongLyrics, from a link if given, then reads tapped links and "back".
+// Plays the phone for SongLyrics: a link to start from, then tapped links and "back".
 using System;
 using Plugin.Connectivity;
 using SongLyrics;
@@ -37,7 +37,7 @@ while (running && (line = Console.ReadLine()) != null)
     }
     else if (modals.Count > 0)
     {
-        modals.RemoveAt(modals.Count - 1);
+        await page.Navigation.PopModalAsync();
     }
     else
     {

@@ -36,6 +36,7 @@ namespace SongLyrics
                     if (uri.Segments.Length == 3)
                     {
                         lurl = uri.AbsoluteUri;
+                        ((WebView)MainPage.FindByName("Songwv")).Source = lurl;
                     }
                 }           
                 

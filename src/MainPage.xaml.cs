@@ -50,6 +50,8 @@ namespace SongLyrics
             }
             else
             {
+                if (Navigation.ModalStack.Count > 0)
+                    await Navigation.PopModalAsync();
                 Songwv.Source = "https://music.songsite.example";
             }
         }
@@ -116,7 +118,13 @@ namespace SongLyrics
                 e.Cancel = true;
                 loading.IsVisible = false;
 
-                await Launcher.OpenAsync(new System.Uri(url));
+                try
+                {
+                    await Launcher.OpenAsync(new System.Uri(url));
+                }
+                catch (Exception)
+                {
+                }
             }           
         }
 

@@ -1,4 +1,4 @@
-// Stands in for Xam.Plugin.Connectivity, which NuGet here does not serve: it answers from this machine's network.
+// Stand-in for Xam.Plugin.Connectivity: it answers from this machine's network.
 using System;
 using System.Net.NetworkInformation;
 using Plugin.Connectivity.Abstractions;

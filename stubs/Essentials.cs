@@ -1,5 +1,4 @@
-// Stands in for Xamarin.Essentials, which NuGet here does not serve. No phone browser or share sheet
-// is here, so each request is written to the console.
+// Stand-in for Xamarin.Essentials: each browser or share request is written to the console.
 using System;
 using System.Threading.Tasks;
 
@@ -7,20 +6,12 @@ namespace Xamarin.Essentials
 {
     public static class Launcher
     {
-        public static Task OpenAsync(Uri uri)
-        {
-            Console.WriteLine("open: " + uri);
-            return Task.CompletedTask;
-        }
+        public static Task OpenAsync(Uri uri) => Console.Out.WriteLineAsync("open: " + uri);
     }
 
     public static class Share
     {
-        public static Task RequestAsync(ShareTextRequest request)
-        {
-            Console.WriteLine(request.Title + ": " + request.Uri);
-            return Task.CompletedTask;
-        }
+        public static Task RequestAsync(ShareTextRequest request) => Console.Out.WriteLineAsync(request.Title + ": " + request.Uri);
     }
 
     public class ShareTextRequest

@@ -1,5 +1,4 @@
-// Stands in for Xamarin.Forms, which NuGet here does not serve: it plays the phone's Forms platform,
-// pages, their navigation and a web view with a history; nothing is drawn.
+// Stand-in for Xamarin.Forms: pages, their navigation and a web view with a history; nothing is drawn.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -36,6 +35,12 @@ namespace Xamarin.Forms
         public Task PushModalAsync(Page page)
         {
             ModalStack.Add(page);
+            return Task.CompletedTask;
+        }
+
+        public Task PopModalAsync()
+        {
+            ModalStack.RemoveAt(ModalStack.Count - 1);
             return Task.CompletedTask;
         }
     }
@@ -84,7 +89,7 @@ namespace Xamarin.Forms
 
     public static class Device
     {
-        public static string RuntimePlatform { get; } = "Android";
+        public static string RuntimePlatform => "Android";
     }
 
     public class WebView : View
@@ -107,7 +112,8 @@ namespace Xamarin.Forms
             Navigating?.Invoke(this, args);
             if (!args.Cancel)
             {
-                history.Add(url);
+                if (history.Count == 0 || history[history.Count - 1] != url)
+                    history.Add(url);
                 Show();
             }
         }

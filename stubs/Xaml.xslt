@@ -1,5 +1,4 @@
-<?xml version="1.0" encoding="utf-8"?>
-<!-- Stands in for the XAML compiler: each x:Name is a field, made, registered and wired in InitializeComponent(). -->
+<!-- Stand-in for the XAML compiler: each x:Name is a field, made, registered and wired. -->
 <xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform" xmlns:x="http://schemas.microsoft.com/winfx/2009/xaml">
   <xsl:output method="text" />
   <xsl:template match="/*">

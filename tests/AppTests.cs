@@ -11,6 +11,7 @@ public class AppTests : IConnectivity
     private const string Home = "https://music.songsite.example";
     private const string Song = Home + "/artist/song";
     private readonly StringWriter console = new StringWriter();
+    private App app;
     private WebView web;
     private string shown;
 
@@ -27,7 +28,7 @@ public class AppTests : IConnectivity
     private Page Start(string link = null)
     {
         App.lurl = null;
-        var app = new App();
+        app = new App();
         if (link != null)
         {
             app.SendOnAppLinkRequestReceived(new Uri(link));
@@ -60,6 +61,8 @@ public class AppTests : IConnectivity
         Assert.Equal(Home, shown);
         Start(Home + "/artist");
         Assert.Equal(Home, shown);
+        app.SendOnAppLinkRequestReceived(new Uri(Song));
+        Assert.Equal(Song, shown);
     }
 
     [Fact]
@@ -71,8 +74,11 @@ public class AppTests : IConnectivity
         Assert.Null(shown);
         Connect(true);
         Assert.Equal(Home, shown);
+        Assert.Empty(page.Navigation.ModalStack);
         Connect(false);
-        Assert.Equal(2, page.Navigation.ModalStack.Count);
+        Assert.Single(page.Navigation.ModalStack);
+        page.Navigation.PopModalAsync();
+        Connect(true);
     }
 
     [Fact]
@@ -81,6 +87,7 @@ public class AppTests : IConnectivity
         Start();
         web.Load(Song);
         web.Load("https://other.example/");
+        web.Load("song");
         web.Load(Home + "/a.pdf");
         web.Load(Home + "/a.apk");
         web.Load("whatsapp://send?text=" + Song);
