@@ -67,7 +67,7 @@ namespace SongLyrics
             return false;
         }
 
-        async void VisorWv_Navigating(object sender, WebNavigatingEventArgs e)
+        async void Songwv_Navigating(object sender, WebNavigatingEventArgs e)
         {
             loading.IsVisible = true;
 
