@@ -71,16 +71,7 @@ namespace SongLyrics
         {
             loading.IsVisible = true;
 
-            var url = "";
-
-            try
-            {
-                url = e.Url;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            var url = e.Url;
 
             if (url == "")
                 return;
@@ -95,7 +86,7 @@ namespace SongLyrics
                 }
 
                 if (url.ToLower().StartsWith("tel:") ||
-                    url.ToString().StartsWith("wtai:") ||
+                    url.StartsWith("wtai:") ||
                     url.ToLower().StartsWith("sms:") ||
                     url.ToLower().StartsWith("mailto:"))
                 {
@@ -130,8 +121,6 @@ namespace SongLyrics
 
         void Songwv_Navigated(object sender, WebNavigatedEventArgs e)
         {
-            var url = e.Url;
-
             if (e.Result == WebNavigationResult.Success)
             {
                 Songwv.IsVisible = true;
