@@ -52,7 +52,7 @@ namespace SongLyrics
             {
                 if (Navigation.ModalStack.Count > 0)
                     await Navigation.PopModalAsync();
-                Songwv.Source = "https://music.songsite.example";
+                Songwv.Source = url;
             }
         }
 
