@@ -11,7 +11,7 @@ namespace SongLyrics
         {
             InitializeComponent();
 
-            Imgf.Source = Device.RuntimePlatform == "Android" ? "logopiano" : "logopiano";
+            Imgf.Source = "logopiano";
         }        
     }
 }

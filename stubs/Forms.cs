@@ -87,11 +87,6 @@ namespace Xamarin.Forms
         public void SendOnAppLinkRequestReceived(Uri uri) => OnAppLinkRequestReceived(uri);
     }
 
-    public static class Device
-    {
-        public static string RuntimePlatform => "Android";
-    }
-
     public class WebView : View
     {
         private readonly List<string> history = new List<string>();
