@@ -7,7 +7,7 @@ namespace SongLyrics
 {
     public partial class App : Application
     {
-        public static string lurl { get; set; }
+        public static string AppLinkUrl { get; set; }
         public App()
         {
             InitializeComponent();
@@ -35,8 +35,8 @@ namespace SongLyrics
                 {
                     if (uri.Segments.Length == 3)
                     {
-                        lurl = uri.AbsoluteUri;
-                        ((WebView)MainPage.FindByName("Songwv")).Source = lurl;
+                        AppLinkUrl = uri.AbsoluteUri;
+                        ((WebView)MainPage.FindByName("Songwv")).Source = AppLinkUrl;
                     }
                 }           
                 

@@ -31,9 +31,9 @@ namespace SongLyrics
             }
             else
             {
-                if (App.lurl != null)
+                if (App.AppLinkUrl != null)
                 {
-                    Songwv.Source = App.lurl;
+                    Songwv.Source = App.AppLinkUrl;
                 }
                 else
                 {

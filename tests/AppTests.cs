@@ -27,7 +27,7 @@ public class AppTests : IConnectivity
 
     private Page Start(string link = null)
     {
-        App.lurl = null;
+        App.AppLinkUrl = null;
         app = new App();
         if (link != null)
         {
