@@ -11,7 +11,7 @@ namespace SongLyrics
         {
             InitializeComponent();
 
-            Imgf.Source = "logopiano";
+            Logo.Source = "logopiano";
         }        
     }
 }
